@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class SceneTwo : MonoBehaviour {
+    
+    // Use this for initialization
+    void Start ()
+    {
+    }
+    	
+	// Update is called once per frame
+	void Update ()
+    {
+	
+        if (Input.GetKey(KeyCode.Escape))
+        {
+            // While Escape is held, loads the previous scene in build order.
+            Application.LoadLevel(Application.loadedLevel - 1);
+        }
+	}
+}
