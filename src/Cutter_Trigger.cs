@@ -162,7 +162,7 @@ public class Cutter_Trigger : MonoBehaviour {
                     GameObject.Find("wood").GetComponent<BoxCollider>().size = new Vector3(3f, 1.5f, 0f);
                     // Unlike the other fruits, strawberry pieces are moved from wood to bowl in
                     // the same frame they get their Drag, so they are not carried by the board.
-                    GameObject.Find("Fruitpieces").transform.GetChild(GameManager.Instance.selected_fruit - 1).transform.parent = GameObject.Find("bowl").transform;
+                    GameObject.Find("wood").transform.GetChild(GameObject.Find("wood").transform.childCount - 1).transform.parent = GameObject.Find("bowl").transform;
                 }
                 
             }

@@ -20,7 +20,7 @@ public class DestroyBallon : MonoBehaviour
             Vector2 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             // A zero-length direction makes the ray a point test at the click position.
             RaycastHit2D hit = Physics2D.Raycast(pos, Vector2.zero);
-            if (hit.collider != null)
+            if (hit.collider != null && hit.collider.gameObject == gameObject)
             {
                 Debug.Log(hit.collider.name);
                 if (gameObject.transform.tag == "balloon")
@@ -43,13 +43,13 @@ public class DestroyBallon : MonoBehaviour
                     Destroy(gameObject);
                     // Adds one only while below 25, then clamps, so ScoreCounter never ends above
                     // 25.
-                    if (FindObjectOfType<BalloonGamePlay>().ScoreCounter < 25)
+                    if (FindObjectOfType<SceneFive>().ScoreCounter < 25)
                     {
-                        FindObjectOfType<BalloonGamePlay>().ScoreCounter += 1;
+                        FindObjectOfType<SceneFive>().ScoreCounter += 1;
                     }
-                    if (FindObjectOfType<BalloonGamePlay>().ScoreCounter > 25)
+                    if (FindObjectOfType<SceneFive>().ScoreCounter > 25)
                     {
-                        FindObjectOfType<BalloonGamePlay>().ScoreCounter = 25;
+                        FindObjectOfType<SceneFive>().ScoreCounter = 25;
                     }
                     GameObject.Find("s_pop").GetComponent<AudioSource>().Play();
                 }

@@ -11,13 +11,13 @@ public class MainMenu : MonoBehaviour
 
     void Policy()
     {
-        Application.OpenURL("");
+        Application.OpenURL(FindObjectOfType<Links_Fun>().privacy);
     }
 
 
     void More()
     {
-        Application.OpenURL("");
+        Application.OpenURL(FindObjectOfType<Links_Fun>().more);
     }
     void Next()
     {
