@@ -66,6 +66,8 @@ public class BalloonTests : SceneTest
         PlayerLoop.Run(0.5f);
         Assert.Equal(1, parent.childCount);
         Assert.Equal("59", Text("time"));
+        PlayerLoop.Run(1);
+        Assert.Equal(2, parent.childCount);
         while (parent.Children().Count(b => b.tag == "balloon") < 3 || parent.Children().All(b => b.tag != "empty"))
         {
             PlayerLoop.Run(1);
