@@ -120,15 +120,21 @@ namespace UnityEngine
             Input.mouseDown = Input.mouseUp = false;
         }
 
+        // The components of type T on the scene's active objects.
+        internal static IEnumerable<T> Active<T>()
+        {
+            return scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>();
+        }
+
         static List<MonoBehaviour> Live()
         {
-            return scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => b.enabled).ToList();
+            return Active<MonoBehaviour>().Where(b => b.enabled).ToList();
         }
 
         // OnTriggerEnter on both objects when two enabled BoxColliders begin to overlap in x and y.
         static void Triggers()
         {
-            List<BoxCollider> boxes = scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<BoxCollider>().Where(c => c.enabled).ToList();
+            List<BoxCollider> boxes = Active<BoxCollider>().Where(c => c.enabled).ToList();
             HashSet<(BoxCollider, BoxCollider)> now = new HashSet<(BoxCollider, BoxCollider)>();
             for (int i = 0; i < boxes.Count; i++)
             {
@@ -168,8 +174,8 @@ namespace UnityEngine
             if (Input.mouseDown)
             {
                 Vector2 point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-                mouseTarget = scene.Where(g => g.activeInHierarchy && g.components.OfType<BoxCollider>().Any(c => c.enabled && Holds(g.transform, c.size, point)))
-                    .OrderBy(g => g.transform.position.z).FirstOrDefault();
+                mouseTarget = Active<BoxCollider>().Where(c => c.enabled && Holds(c.transform, c.size, point))
+                    .OrderBy(c => c.transform.position.z).Select(c => c.gameObject).FirstOrDefault();
                 Send(mouseTarget, "OnMouseDown");
             }
             else if (Input.mouseHeld)

@@ -82,7 +82,7 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
-            return PlayerLoop.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+            return PlayerLoop.Active<T>().FirstOrDefault();
         }
 
         public static void DontDestroyOnLoad(Object target)
@@ -411,8 +411,8 @@ namespace UnityEngine
         {
             return new RaycastHit2D
             {
-                collider = PlayerLoop.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Collider2D>()
-                    .Where(c => PlayerLoop.Holds(c.transform, c.size, origin)).OrderBy(c => c.transform.position.z).FirstOrDefault()
+                collider = PlayerLoop.Active<Collider2D>().Where(c => PlayerLoop.Holds(c.transform, c.size, origin))
+                    .OrderBy(c => c.transform.position.z).FirstOrDefault()
             };
         }
     }

@@ -48,7 +48,13 @@ public class iTween : MonoBehaviour
 
     public static void Stop(GameObject target)
     {
-        foreach (iTween tween in target.components.OfType<iTween>().ToList())
+        End(target, null);
+    }
+
+    // Ends the object's tweens of the kind, or all of them for none.
+    static void End(GameObject target, string kind)
+    {
+        foreach (iTween tween in target.components.OfType<iTween>().Where(t => kind == null || t.kind == kind).ToList())
         {
             tween.enabled = false;
             Destroy(tween);
@@ -58,11 +64,7 @@ public class iTween : MonoBehaviour
     // A new tween of one kind replaces the one of that kind running on the object.
     static void Launch(GameObject target, string kind, Hashtable args)
     {
-        foreach (iTween running in target.components.OfType<iTween>().Where(t => t.kind == kind).ToList())
-        {
-            running.enabled = false;
-            Destroy(running);
-        }
+        End(target, kind);
         iTween tween = target.AddComponent<iTween>();
         tween.kind = kind;
         tween.args = args;
