@@ -12,9 +12,9 @@ public class SceneThree : MonoBehaviour {
     void Update()
     {
 
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
-            // While Escape is held, loads the previous scene in build order.
+            // When Escape is pressed, loads the previous scene in build order.
             Application.LoadLevel(Application.loadedLevel - 1);
         }
     }

@@ -37,6 +37,7 @@ namespace UnityEngine
             touching.Clear();
             mouseTarget = null;
             Input.keys.Clear();
+            Input.keysDown.Clear();
             Input.mouseHeld = Input.mouseDown = Input.mouseUp = false;
             gameTime = realTime = 0;
             Time.timeScale = 1;
@@ -85,7 +86,10 @@ namespace UnityEngine
 
         public static void KeyDown(KeyCode key)
         {
-            Input.keys.Add(key);
+            if (Input.keys.Add(key))
+            {
+                Input.keysDown.Add(key);
+            }
         }
 
         public static void KeyUp(KeyCode key)
@@ -118,6 +122,7 @@ namespace UnityEngine
             }
             EndOfFrame();
             Input.mouseDown = Input.mouseUp = false;
+            Input.keysDown.Clear();
         }
 
         // The components of type T on the scene's active objects.

@@ -487,6 +487,7 @@ namespace UnityEngine
     {
         internal static bool mouseHeld, mouseDown, mouseUp;
         internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 
         public static Vector3 mousePosition { get; internal set; }
 
@@ -498,6 +499,11 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key)
         {
             return keys.Contains(key);
+        }
+
+        public static bool GetKeyDown(KeyCode key)
+        {
+            return keysDown.Contains(key);
         }
     }
 

@@ -127,6 +127,19 @@ public class BalloonTests : SceneTest
     }
 
     [Fact]
+    public void BalloonGame_EscapeLeavesForLevel1WhenPressedNotWhileHeldIn()
+    {
+        PlayerLoop.KeyDown(KeyCode.Escape);
+        PlayerLoop.Step();
+        Game();
+        Assert.Equal(0, Application.loadedLevel);
+        PlayerLoop.KeyUp(KeyCode.Escape);
+        PlayerLoop.KeyDown(KeyCode.Escape);
+        PlayerLoop.Step();
+        Assert.Equal(1, Application.loadedLevel);
+    }
+
+    [Fact]
     public void BalloonGame_ButtonsLeaveOrOpenLinks()
     {
         foreach ((string button, int level) in new[] { ("home", 0), ("next", 1), ("restart", 5) })

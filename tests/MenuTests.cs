@@ -170,6 +170,10 @@ public class MenuTests : SceneTest
         PlayerLoop.KeyDown(KeyCode.Escape);
         PlayerLoop.Step();
         Assert.Equal(3, Application.loadedLevel);
+        // The previous level's scene comes in while Escape is still held: it goes back no further.
+        Add<T>("scene");
+        PlayerLoop.Step();
+        Assert.Equal(3, Application.loadedLevel);
     }
 
     [Fact]
