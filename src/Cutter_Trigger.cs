@@ -19,11 +19,10 @@ public class Cutter_Trigger : MonoBehaviour {
     public GameObject Chocolate1, Chocolate2, Chocolate3;
     public GameObject panel;
     /// <summary>
-    /// Static, so the stroke count is shared by every Cutter_Trigger instance and survives scene
-    /// reloads; each branch resets it to 0 on its last stroke, so an unfinished cut carries over
-    /// its strokes.
+    /// The board's stroke count; each branch resets it to 0 on its last stroke, and a reloaded
+    /// scene starts a new board at 0.
     /// </summary>
-    static int counter = 0;
+    int counter = 0;
     /// <summary>
     /// Unity runs a trigger callback that returns IEnumerator as a coroutine, which lets the final
     /// stroke wait between animation steps without blocking later hits.

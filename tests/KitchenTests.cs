@@ -222,6 +222,19 @@ public class KitchenTests : SceneTest
         }
     }
 
+    [Fact]
+    public void CuttingBoard_ACutLeftUnfinishedDoesNotCarryIntoTheNextBoard()
+    {
+        GameManager.Instance.selected_fruit = 1;
+        DragTo(Board("apple"), new Vector2(2, 0));
+        // The scene is left one stroke into the apple and loaded anew.
+        PlayerLoop.Reset();
+        GameManager.Instance.selected_fruit = 5;
+        GameObject knife = Board("strawberry");
+        DragTo(knife, new Vector2(2, 0));
+        Assert.False(knife.GetComponent<BoxCollider>().enabled);
+    }
+
     [Theory]
     [InlineData(1, "apple")]
     [InlineData(2, "banana")]
