@@ -19,7 +19,7 @@ public class GameManager
     public string currentRibbonName;
 
     public string sceneName;
-    public Vector2 oldPos;
+    public Vector3 oldPos;
 
     public int i;
 

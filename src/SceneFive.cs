@@ -16,6 +16,10 @@ public class SceneFive : MonoBehaviour
     /// </summary>
     int TimeCounter = 60;
     public int ScoreCounter;
+    /// <summary>
+    /// Set once the final panel has been sent in, so its tweens start only once.
+    /// </summary>
+    bool FinalShown;
     // Use this for initialization
     void Start()
     {  
@@ -48,8 +52,9 @@ public class SceneFive : MonoBehaviour
         // Spawning, so TimeCounter stays at 0.
         if (TimeCounter == 0)
         {
-            if (ScoreCounter < 25)
+            if (ScoreCounter < 25 && !FinalShown)
             {
+                FinalShown = true;
 
                 GameObject.Find("D_final").transform.DOMove(new Vector2(0, 0), 1f, false);
                 GameObject.Find("D_final").transform.GetChild(4).transform.DOScale(new Vector2(0, 0), 0.1f);
@@ -59,8 +64,9 @@ public class SceneFive : MonoBehaviour
             CancelInvoke();
         }
 
-        if (ScoreCounter >= 25)
+        if (ScoreCounter >= 25 && !FinalShown)
         {
+            FinalShown = true;
             CancelInvoke();
             GameObject.Find("D_final").transform.DOMove(new Vector2(0, 0), 1f, false);
             GameObject.Find("Paused_Menu").transform.DOMoveX(-6f, 0.5f, false);

@@ -105,7 +105,7 @@ public class BalloonTests : SceneTest
         PlayerLoop.Release();
         Assert.Equal(25, game.ScoreCounter);
         int left = parent.childCount;
-        // Each frame at 25 starts the panel's move anew, so it comes in ever slower.
+        // At 25 the panel comes in, and no balloon spawns after it.
         PlayerLoop.Run(6);
         Assert.Equal(left, parent.childCount);
         Assert.Equal(0, GameObject.Find("D_final").transform.position.y, 1);
