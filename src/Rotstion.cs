@@ -9,12 +9,9 @@ public class Rotstion : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-        float dynamicValue;
-        
         // Turns back by rotationvalue, then ping-pongs to z = rotationvalue. For example, 10 with
         // time 0.5 swings from -10 to 10 in 0.5 s each way.
-        dynamicValue = rotationvalue * -1;
-        gameObject.transform.Rotate(new Vector3(0,0,dynamicValue));
+        gameObject.transform.Rotate(new Vector3(0,0,-rotationvalue));
         iTween.RotateTo(gameObject, iTween.Hash("z",rotationvalue, "time",time, "looptype", "pingpong", "easetype", iTween.EaseType.linear));
     }
 
