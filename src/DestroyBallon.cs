@@ -28,7 +28,7 @@ public class DestroyBallon : MonoBehaviour
                     print("gift");
                     GameObject.Find("balloonParticle").transform.position = new Vector2(gameObject.transform.position.x, gameObject.transform.position.y + 0.5f);
                     GameObject.Find("balloonParticle").GetComponent<ParticleSystem>().Play();
-                    GameObject temp = Instantiate(GameObject.Find("gift_new"), new Vector2(gameObject.transform.position.x,gameObject.transform.position.y+0.5f),Quaternion.identity) as GameObject;
+                    GameObject temp = Instantiate(GameObject.Find("gift_new"), new Vector2(gameObject.transform.position.x,gameObject.transform.position.y+0.5f),Quaternion.identity);
                     // Child 2 holds the balloon's gift sprite; the flying copy shows the same
                     // gift, so the balloon needs at least three children.
                     temp.transform.GetComponent<tk2dSprite>().SetSprite(gameObject.transform.GetChild(2).GetComponent<tk2dSprite>().CurrentSprite.name);

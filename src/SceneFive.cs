@@ -102,7 +102,7 @@ public class SceneFive : MonoBehaviour
             }
         }
         // Integer Range gives x from -4 to 3, spawned below the screen at y -5.
-        GameObject instance = Instantiate(Balloons[i], new Vector2(UnityEngine.Random.Range(-4, 4), -5), Quaternion.identity) as GameObject;
+        GameObject instance = Instantiate(Balloons[i], new Vector2(UnityEngine.Random.Range(-4, 4), -5), Quaternion.identity);
 
         // Only prefab 0 carries a gift sprite on child 2.
         if (i == 0)
