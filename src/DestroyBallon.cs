@@ -37,7 +37,7 @@ public class DestroyBallon : MonoBehaviour
                     // Move and shrink share the 0.5 s duration, so the gift reaches zero size as
                     // it arrives at the score.
                     temp.transform.DOMove(GameObject.Find("score").transform.position,0.5f,false);
-                    temp.transform.DOScale(new Vector2(0,0), 0.5f);
+                    temp.transform.DOScale(Vector2.zero, 0.5f);
                     // Destroy takes effect at the end of the frame, so the score and sound lines
                     // below still run.
                     Destroy(gameObject);

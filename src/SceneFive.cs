@@ -34,7 +34,7 @@ public class SceneFive : MonoBehaviour
     {
         iTween.MoveTo(GameObject.Find("D_intro"), iTween.Hash("x", 0f, "y", 0f, "easetype", iTween.EaseType.easeOutBounce));
         yield return new WaitForSeconds(3f);
-        GameObject.Find("D_intro").transform.DOScale(new Vector2(0, 0), 0.5f).SetEase(Ease.Linear);
+        GameObject.Find("D_intro").transform.DOScale(Vector2.zero, 0.5f).SetEase(Ease.Linear);
         yield return new WaitForSeconds(1f);
         GameObject.Find("Paused_Menu").transform.DOMoveX(-4.2f, 0.5f, false);
     }
@@ -56,8 +56,8 @@ public class SceneFive : MonoBehaviour
             {
                 FinalShown = true;
 
-                GameObject.Find("D_final").transform.DOMove(new Vector2(0, 0), 1f, false);
-                GameObject.Find("D_final").transform.GetChild(4).transform.DOScale(new Vector2(0, 0), 0.1f);
+                GameObject.Find("D_final").transform.DOMove(Vector2.zero, 1f, false);
+                GameObject.Find("D_final").transform.GetChild(4).transform.DOScale(Vector2.zero, 0.1f);
                 GameObject.Find("Paused_Menu").transform.DOMoveX(-6f, 0.5f, false);
             }
 
@@ -68,7 +68,7 @@ public class SceneFive : MonoBehaviour
         {
             FinalShown = true;
             CancelInvoke();
-            GameObject.Find("D_final").transform.DOMove(new Vector2(0, 0), 1f, false);
+            GameObject.Find("D_final").transform.DOMove(Vector2.zero, 1f, false);
             GameObject.Find("Paused_Menu").transform.DOMoveX(-6f, 0.5f, false);
         }
     }
