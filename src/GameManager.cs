@@ -21,7 +21,7 @@ public class GameManager
     public string sceneName;
     public Vector3 oldPos;
 
-    public int i;
+    public int giftId;
 
     public int selected_fruit, ranbowselected, glasses, cream,Glass_Selected;
 

@@ -78,42 +78,42 @@ public class SceneFive : MonoBehaviour
     void Spawning()
     {
 
-        // Integer Range excludes the maximum: i is 0 or 1, l is 0 to 3, and the gift id is 0 to
-        // 15.
-        int i = UnityEngine.Random.Range(0, 2);
-        int l = UnityEngine.Random.Range(0, 4);
+        // Integer Range excludes the maximum: prefab is 0 or 1, color is 0 to 3, and the gift id
+        // is 0 to 15.
+        int prefab = UnityEngine.Random.Range(0, 2);
+        int color = UnityEngine.Random.Range(0, 4);
 
-        GameManager.Instance.i = UnityEngine.Random.Range(0, 16);
+        GameManager.Instance.giftId = UnityEngine.Random.Range(0, 16);
 
         // Remaps ids 4 to 3, 9 to 8 and 15 to 14, so those three sprite ids are never shown.
-        if (GameManager.Instance.i == 4 || GameManager.Instance.i == 9 || GameManager.Instance.i == 15 || GameManager.Instance.i == 16)
+        if (GameManager.Instance.giftId == 4 || GameManager.Instance.giftId == 9 || GameManager.Instance.giftId == 15 || GameManager.Instance.giftId == 16)
         {
-            if (GameManager.Instance.i == 15)
+            if (GameManager.Instance.giftId == 15)
             {
-                GameManager.Instance.i = 14;
+                GameManager.Instance.giftId = 14;
             }
-            else if (GameManager.Instance.i == 16)
+            else if (GameManager.Instance.giftId == 16)
             {
-                GameManager.Instance.i = 17;
+                GameManager.Instance.giftId = 17;
             }
             else
             {
-                GameManager.Instance.i -= 1;
+                GameManager.Instance.giftId -= 1;
             }
         }
         // Integer Range gives x from -4 to 3, spawned below the screen at y -5.
-        GameObject instance = Instantiate(Balloons[i], new Vector2(UnityEngine.Random.Range(-4, 4), -5), Quaternion.identity);
+        GameObject instance = Instantiate(Balloons[prefab], new Vector2(UnityEngine.Random.Range(-4, 4), -5), Quaternion.identity);
 
         // Only prefab 0 carries a gift sprite on child 2.
-        if (i == 0)
+        if (prefab == 0)
         {
-            instance.transform.GetChild(2).GetComponent<tk2dSprite>().spriteId = GameManager.Instance.i;
+            instance.transform.GetChild(2).GetComponent<tk2dSprite>().spriteId = GameManager.Instance.giftId;
         }
 
-        // The same l colors both halves, so the upper and lower parts always match.
-        instance.transform.GetChild(1).GetComponent<tk2dSprite>().SetSprite(balloonName[l]);
+        // The same color paints both halves, so the upper and lower parts always match.
+        instance.transform.GetChild(1).GetComponent<tk2dSprite>().SetSprite(balloonName[color]);
 
-        instance.transform.GetChild(0).GetComponent<tk2dSprite>().SetSprite(balloonNameUpper[l]);
+        instance.transform.GetChild(0).GetComponent<tk2dSprite>().SetSprite(balloonNameUpper[color]);
 
         instance.transform.parent = GameObject.Find("parent").transform;
         TimeCounter -= 1;
