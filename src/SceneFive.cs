@@ -27,10 +27,10 @@ public class SceneFive : MonoBehaviour
         // The 5 s delay covers the intro: 3 s shown, 0.5 s shrink, then 1 s before the menu slides
         // in.
         InvokeRepeating("Spawning", 5f, 1f);
-        StartCoroutine(waitfor2sec());
+        StartCoroutine(ShowIntro());
     }
 
-    IEnumerator waitfor2sec()
+    IEnumerator ShowIntro()
     {
         iTween.MoveTo(GameObject.Find("D_intro"), iTween.Hash("x", 0f, "y", 0f, "easetype", iTween.EaseType.easeOutBounce));
         yield return new WaitForSeconds(3f);
